@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class CoinScore : MonoBehaviour
+{
+    public int count;
+    private GameObject player;
+    public AudioClip audioClip;
+    private AudioSource audioSource;
+    private void Start()
+    {
+        player = GameObject.FindGameObjectWithTag("Player");
+        // The sound plays on the player's AudioSource, so it keeps playing after this coin is
+        // destroyed.
+        audioSource = player.GetComponent<AudioSource>();
+    }
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (collision.tag == "Player")
+        {
+            collision.GetComponent<Player>().AddCoid(count);
+            audioSource.PlayOneShot(audioClip);
+            // The one-second delay leaves the trigger active, so the player can score again before
+            // destruction.
+            Destroy(gameObject,1f);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class MainCamera : MonoBehaviour
+{
+    public Transform trackingObject;
+    public bool camera = true;
+    void Update()
+    {
+        // Follows only x until the player's signal fires, then follows x and y, and never switches
+        // back.
+        if (camera)
+            transform.position = new Vector3(trackingObject.position.x, transform.position.y, transform.position.z);
+        else
+            transform.position = new Vector3(trackingObject.position.x, trackingObject.position.y, transform.position.z);
+    }
+    void OnSignalReceived()
+    {
+        camera = false;
+    }
+    private void OnEnable()
+    {
+        // Expects a Player component on this same object; without one, enabling this throws.
+        GetComponent<Player>().signalEvent.AddListener(OnSignalReceived);
+    }
+}
