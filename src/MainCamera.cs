@@ -19,7 +19,7 @@ public class MainCamera : MonoBehaviour
     }
     private void OnEnable()
     {
-        // Expects a Player component on this same object; without one, enabling this throws.
-        GetComponent<Player>().signalEvent.AddListener(OnSignalReceived);
+        // Listens for the rocket signal of the Player that it tracks.
+        trackingObject.GetComponent<Player>().signalEvent.AddListener(OnSignalReceived);
     }
 }

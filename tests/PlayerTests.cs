@@ -112,6 +112,36 @@ public class PlayerTests : SceneTest
         Assert.False(InScene(boss));
     }
 
+    private static MainCamera MakeCamera(Player player)
+    {
+        MainCamera camera = new GameObject("Main Camera").AddComponent<MainCamera>();
+        camera.transform.position = new Vector3(0, 1, -10);
+        camera.trackingObject = player.transform;
+        return camera;
+    }
+
+    [Fact]
+    public void RoketLaunchesAndSetsTheCameraFollowingY()
+    {
+        Player player = null;
+        MainCamera camera = null;
+        Load(() => { player = MakePlayer(); camera = MakeCamera(player); Box("Roket", 0, 0, "Roket"); });
+        Run(1);
+        Assert.Equal(8f, player.GetComponent<Rigidbody2D>().velocity.y);
+        player.transform.position = new Vector3(3, 4, 0);
+        Run(1);
+        Assert.Equal(new Vector3(3, 4, -10), camera.transform.position);
+    }
+
+    [Fact]
+    public void CameraFollowsOnlyXBeforeTheSignal()
+    {
+        MainCamera camera = null;
+        Load(() => camera = MakeCamera(MakePlayer(0, 3)));
+        Run(4, "d");
+        Assert.Equal(new Vector3(2, 1, -10), camera.transform.position);
+    }
+
     [Fact]
     public void PipeMovesThePlayer()
     {
