@@ -43,7 +43,7 @@ public static class Program
         player.health = 3;
         player.scoreText = new GameObject("Score").AddComponent<Text>();
         player.signalEvent = new UnityEvent();
-        MainCamera camera = Thing("Main Camera", 0, 1).AddComponent<MainCamera>();
+        MainCamera camera = new GameObject("Main Camera").AddComponent<MainCamera>();
         camera.transform.position = new Vector3(0, 1, -10);
         camera.trackingObject = body.transform;
 
