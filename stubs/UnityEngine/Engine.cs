@@ -135,12 +135,12 @@ namespace UnityEngine
                 objects.Clear();
                 Builders[index]();
             }
-            List<MonoBehaviour> fresh = Behaviours().Where(b => !b.started).ToList();
+            List<MonoBehaviour> fresh = All<MonoBehaviour>().Where(b => !b.started).ToList();
             fresh.ForEach(b => { b.started = true; Send(b, "OnEnable"); });
             fresh.ForEach(b => Send(b, "Start"));
-            Behaviours().ForEach(b => Send(b, "FixedUpdate"));
+            All<MonoBehaviour>().ForEach(b => Send(b, "FixedUpdate"));
             Contacts();
-            Behaviours().ForEach(b => Send(b, "Update"));
+            All<MonoBehaviour>().ForEach(b => Send(b, "Update"));
             RunDue(coroutines);
             RunDue(invokes);
             RunDue(destroys);
@@ -152,7 +152,7 @@ namespace UnityEngine
         internal static void Send(Component target, string message, params object[] args) =>
             target.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(target, args);
 
-        private static List<MonoBehaviour> Behaviours() => objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+        private static List<T> All<T>() => objects.SelectMany(o => o.components).OfType<T>().ToList();
 
         private static void RunDue(List<(double due, Component owner, Action run)> timers)
         {
@@ -166,7 +166,7 @@ namespace UnityEngine
 
         private static void Contacts()
         {
-            List<Collider2D> all = objects.SelectMany(o => o.components).OfType<Collider2D>().ToList();
+            List<Collider2D> all = All<Collider2D>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                     Contact(all[i], all[j]);
