@@ -30,8 +30,8 @@ public class Bosshead : MonoBehaviour
         if (collision.gameObject.tag == "Player")
         {
             animator.Play("Mig");
-            // Each new player entry starts another coroutine, so overlapping entries can crossfade
-            // early.
+            // A new entry restarts the two seconds.
+            StopAllCoroutines();
             StartCoroutine(ExitAnimation(2f));
         }
     }

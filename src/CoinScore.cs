@@ -6,6 +6,7 @@ public class CoinScore : MonoBehaviour
     private GameObject player;
     public AudioClip audioClip;
     private AudioSource audioSource;
+    private bool taken;
     private void Start()
     {
         player = GameObject.FindGameObjectWithTag("Player");
@@ -15,12 +16,12 @@ public class CoinScore : MonoBehaviour
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.tag == "Player")
+        if (collision.tag == "Player" && !taken)
         {
+            taken = true;
             collision.GetComponent<Player>().AddCoid(count);
             audioSource.PlayOneShot(audioClip);
-            // The one-second delay leaves the trigger active, so the player can score again before
-            // destruction.
+            // The coin scores once; it is destroyed a second later.
             Destroy(gameObject,1f);
         }
     }

@@ -30,23 +30,23 @@ public class Move : MonoBehaviour
         pos.x += Time.deltaTime * x_speed;
         pos.y += Time.deltaTime * y_speed;
         transform.position = pos;
-        // Checks after moving, so the object can overshoot a bound by one frame's step before
-        // reversing; a step larger than the gap between bounds makes it flip every frame.
-        if (transform.position.x >= x_end)
+        // Checks after moving and turns only while heading past a bound, so an overshoot of any
+        // size is walked back.
+        if (transform.position.x >= x_end && x_speed > 0)
         {
             x_speed *= -1f;
             Rotate();
-        } else if (transform.position.x <= x_begin)
+        } else if (transform.position.x <= x_begin && x_speed < 0)
         {
             x_speed *= -1f;
             Rotate();
         }
         // Vertical reversal does not flip the sprite.
-        if (transform.position.y >= y_end)
+        if (transform.position.y >= y_end && y_speed > 0)
         {
             y_speed *= -1f;
         }
-        else if (transform.position.y <= y_begin)
+        else if (transform.position.y <= y_begin && y_speed < 0)
         {
             y_speed *= -1f;
         }

@@ -43,23 +43,23 @@ public class Move1 : MonoBehaviour
         y_distanceNow += Time.deltaTime * y_speed;
         pos.y = y_begin + y_distanceNow;
         transform.position = pos;
-        // Overshoot past a limit stays in the offset; the reversed speed brings it back the next
-        // frame.
-        if (x_distanceNow >= x_distance)
+        // Overshoot past a limit stays in the offset; it turns only while heading past the limit,
+        // so the reversed speed brings it back.
+        if (x_distanceNow >= x_distance && x_speed > 0)
         {
             x_speed *= -1f;
             Rotate();
         }
-        else if (x_distanceNow <= 0f)
+        else if (x_distanceNow <= 0f && x_speed < 0)
         {
             x_speed *= -1f;
             Rotate();
         }
-        if (y_distanceNow >= y_distance)
+        if (y_distanceNow >= y_distance && y_speed > 0)
         {
             y_speed *= -1f;
         }
-        else if (y_distanceNow <= 0f)
+        else if (y_distanceNow <= 0f && y_speed < 0)
         {
             y_speed *= -1f;
         }

@@ -90,11 +90,11 @@ public class MoveBoss : MonoBehaviour
             // The integer overload returns a whole number from 5 to 24.
             x_distance = Random.Range(5, 25);
         }
-        if (y_distanceNow >= y_distance)
+        if (y_distanceNow >= y_distance && y_speed > 0)
         {
             y_speed *= -1f;
         }
-        else if (y_distanceNow <= 0f)
+        else if (y_distanceNow <= 0f && y_speed < 0)
         {
             y_speed *= -1f;
         }

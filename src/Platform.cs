@@ -16,19 +16,19 @@ public class Platform : MonoBehaviour
         pos.y += Time.deltaTime * y_speed;
         transform.position = pos;
         // Same reversal as Move but without flipping, with absolute world bounds.
-        if (transform.position.x >= x_end)
+        if (transform.position.x >= x_end && x_speed > 0)
         {
             x_speed *= -1f;
         }
-        else if (transform.position.x <= x_begin)
+        else if (transform.position.x <= x_begin && x_speed < 0)
         {
             x_speed *= -1f;
         }
-        if (transform.position.y >= y_end)
+        if (transform.position.y >= y_end && y_speed > 0)
         {
             y_speed *= -1f;
         }
-        else if (transform.position.y <= y_begin)
+        else if (transform.position.y <= y_begin && y_speed < 0)
         {
             y_speed *= -1f;
         }

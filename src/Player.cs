@@ -8,6 +8,8 @@ public class Player : MonoBehaviour
     public float speed;
     public float jumpForce;
     private bool isGrounded;
+    private int groundContacts;
+    private bool jumpPressed;
     Rigidbody2D rigidbody2d;
     Animator animator;
 
@@ -28,12 +30,20 @@ public class Player : MonoBehaviour
         scoreText.text = score.ToString();
     }
     
+    private void Update()
+    {
+        // GetKeyDown is reset each rendered frame, so the press is kept for the next physics step.
+        if (Input.GetKeyDown(KeyCode.W))
+        {
+            jumpPressed = true;
+        }
+    }
+
     private void FixedUpdate()
     {
-        // GetKeyDown is reset each rendered frame, so checking it in FixedUpdate can miss or
-        // repeat presses depending on frame timing.
-        if(Input.GetKeyDown(KeyCode.W))
+        if(jumpPressed)
         {
+            jumpPressed = false;
             if (isGrounded)
             {
                 Jump();
@@ -80,8 +90,7 @@ public class Player : MonoBehaviour
     {
         if (collision.gameObject.tag == "Ground")
         {
-            // Leaving any single ground collider clears the flag even while still touching
-            // another.
+            groundContacts++;
             isGrounded = true;
         }
     }
@@ -90,7 +99,8 @@ public class Player : MonoBehaviour
     {
         if (collision.gameObject.tag == "Ground")
         {
-            isGrounded = false;
+            // Stays grounded while still touching another ground collider.
+            isGrounded = --groundContacts > 0;
         }
     }
     void OnTriggerEnter2D(Collider2D collision)

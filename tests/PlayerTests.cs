@@ -23,13 +23,17 @@ public class PlayerTests : SceneTest
     public void JumpOnlyFromTheGround()
     {
         Player player = null;
-        Load(() => { Box("Ground", 0, -1, "Ground", trigger: false); player = MakePlayer(); });
+        Load(() => { Box("Ground", 0, -1, "Ground", trigger: false); Box("Next", 1, -1, "Ground", trigger: false); player = MakePlayer(); });
+        Run(1);
+        player.transform.position = new Vector3(1.5f, 0, 0);
         Run(1);
         Run(1, "w");
+        Run(1);
         Assert.Equal(4f, player.GetComponent<Rigidbody2D>().velocity.y);
         player.transform.position = new Vector3(0, 5, 0);
         Run(1);
         Run(1, "w");
+        Run(1);
         Assert.Equal(4f, player.GetComponent<Rigidbody2D>().velocity.y);
     }
 

@@ -63,6 +63,9 @@ public class WorldTests : SceneTest
         Run(2);
         Assert.Equal(0f, walker.transform.position.x, 3);
         Assert.Equal(-1f, walker.transform.localScale.x);
+        walker.transform.position = new Vector3(5, 0, 0);
+        Run(3);
+        Assert.Equal(4f, walker.transform.position.x, 3);
     }
 
     [Fact]
@@ -87,6 +90,9 @@ public class WorldTests : SceneTest
         Run(2);
         Assert.Equal(10f, flipping.transform.position.x, 3);
         Assert.Equal(-1f, flipping.transform.localScale.x);
+        flipping.x_distanceNow = 5;
+        Run(3);
+        Assert.Equal(14f, flipping.transform.position.x, 3);
     }
 
     [Fact]
@@ -104,5 +110,8 @@ public class WorldTests : SceneTest
         Run(3);
         Assert.Equal(1f, platform.transform.position.x, 3);
         Assert.Equal(1f, platform.transform.localScale.x);
+        platform.transform.position = new Vector3(5, 0, 0);
+        Run(3);
+        Assert.Equal(2f, platform.transform.position.x, 3);
     }
 }

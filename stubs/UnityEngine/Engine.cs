@@ -103,6 +103,8 @@ namespace UnityEngine
                 Engine.coroutines.Add((Engine.Now + ((WaitForSeconds)routine.Current).seconds, this, () => StartCoroutine(routine)));
         }
 
+        public void StopAllCoroutines() => Engine.coroutines.RemoveAll(c => c.owner == this);
+
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             Engine.invokes.Add((Engine.Now + time, this, () =>
