@@ -7,8 +7,8 @@ public class Player : MonoBehaviour
 {
     public float speed;
     public float jumpForce;
-    private bool isGrounded;
     private int groundContacts;
+    private bool isGrounded => groundContacts > 0;
     private bool jumpPressed;
     Rigidbody2D rigidbody2d;
     Animator animator;
@@ -91,7 +91,6 @@ public class Player : MonoBehaviour
         if (collision.gameObject.tag == "Ground")
         {
             groundContacts++;
-            isGrounded = true;
         }
     }
 
@@ -100,7 +99,7 @@ public class Player : MonoBehaviour
         if (collision.gameObject.tag == "Ground")
         {
             // Stays grounded while still touching another ground collider.
-            isGrounded = --groundContacts > 0;
+            groundContacts--;
         }
     }
     void OnTriggerEnter2D(Collider2D collision)
