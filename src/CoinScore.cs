@@ -19,7 +19,7 @@ public class CoinScore : MonoBehaviour
         if (collision.tag == "Player" && !taken)
         {
             taken = true;
-            collision.GetComponent<Player>().AddCoid(count);
+            collision.GetComponent<Player>().AddCoin(count);
             audioSource.PlayOneShot(audioClip);
             // The coin scores once; it is destroyed a second later.
             Destroy(gameObject,1f);

@@ -80,7 +80,7 @@ public class Player : MonoBehaviour
         rigidbody2d.AddForce(transform.up * jumpForce, ForceMode2D.Impulse);
     }
 
-    public void AddCoid(int count)
+    public void AddCoin(int count)
     {
         score += count;
         scoreText.text = score.ToString();
