@@ -58,15 +58,15 @@ public class MoveBoss : MonoBehaviour
         // Looks up an object named exactly "Player" on every shot.
         Mario = GameObject.Find("Player");
         Vector2 target = Mario.transform.position;
-        Vector2 transform_d = transform.position;
-        FireObj = Instantiate(this.Fire, transform_d, Quaternion.identity);
+        Vector2 origin = transform.position;
+        FireObj = Instantiate(this.Fire, origin, Quaternion.identity);
         Rigidbody2D rb = FireObj.GetComponent<Rigidbody2D>();
         if (rb != null)
         {
             Debug.Log("Okei");
             // Velocity scales with distance to the player, so a target ten units away moves twice
             // as fast as one five units away.
-            rb.velocity = (target - transform_d) * speedfire;
+            rb.velocity = (target - origin) * speedfire;
         }
     }
     void Update()
